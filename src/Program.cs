@@ -1,0 +1,9 @@
+namespace vMailAppleMailConverter
+{
+    static class Program
+    {
+        static void Main()
+        {
+        }
+    }
+}
