@@ -24,8 +24,8 @@ namespace vMailAppleMailConverter
         #region Global_Variable_Methods
         /// <summary>
         /// Set on the UI thread and read by the background worker before each source file, folder
-        /// and message. The message being uploaded still finishes. Nothing here clears the flag, so
-        /// it stays set for the life of the form.
+        /// and message. The message being uploaded still finishes. LoadData clears the flag when a
+        /// run starts.
         /// </summary>
         bool cancel_process = false;
         /// <summary>
@@ -341,6 +341,7 @@ namespace vMailAppleMailConverter
             // list. counter is reset to 0 per folder, so a list left over from an earlier folder
             // is never iterated again.
             List<_applemail_message> MimeFileList = null;
+            cancel_process = false;
             //To switch the exit button to cancel while the import is running.
             if (buttonMigration.InvokeRequired)
             {

@@ -101,6 +101,40 @@ namespace MigrateToGmail.Tests
         }
 
         [Fact]
+        public void CancelStopsTheRunAndALaterImportNowUploads()
+        {
+            foreach (string folder in new[] { "cancel/A", "cancel/B", "cancel2/C" })
+            {
+                Emlx(folder + ".mbox/Messages/1.emlx", Message(folder));
+            }
+            vMailAppleMailConverter.MigrateToGmail form = Open("cancel", "cancel2");
+            form.Show();
+            Button cancel = Find<Button>(form, "buttonCancel");
+            EventHandler pressCancel = null;
+            // Pressed as soon as the button reads Cancel, before the run goes on.
+            pressCancel = (sender, e) =>
+            {
+                cancel.TextChanged -= pressCancel;
+                cancel.PerformClick();
+            };
+            cancel.TextChanged += pressCancel;
+            Import(form);
+
+            ListView list = Find<ListView>(form, "objectListView1");
+            Assert.Equal("Cancel", Row(list, 0)[2]);
+            Assert.Equal("Cancel", Row(list, 1)[2]);
+            Assert.Empty(Account("cancel"));
+            Assert.Empty(Account("cancel2"));
+
+            Import(form);
+            Assert.Equal("Completed", Row(list, 0)[2]);
+            Assert.Equal("Completed", Row(list, 1)[2]);
+            Assert.Equal(new[] { "cancel/A", "cancel/B" }, Account("cancel").Keys.OrderBy(k => k, StringComparer.Ordinal));
+            Assert.Equal("cancel2/C", Account("cancel2").Single().Value.Single().Subject);
+            form.Close();
+        }
+
+        [Fact]
         public void ExitClosesTheWindow()
         {
             Directory.CreateDirectory(Path.Combine(root, "exit"));
@@ -152,10 +186,11 @@ namespace MigrateToGmail.Tests
         /// </summary>
         static void Import(Form form)
         {
-            Button exit = Find<Button>(form, "buttonCancel");
+            int changes = 0;
+            Find<Button>(form, "buttonCancel").TextChanged += (sender, e) => changes++;
             Find<Button>(form, "buttonMigration").PerformClick();
-            Pump(() => exit.Text == "Cancel");
-            Pump(() => exit.Text == "Exit");
+            // The run sets the Exit button to Cancel and back to Exit.
+            Pump(() => changes == 2);
         }
 
         static string[] Row(ListView list, int index)
