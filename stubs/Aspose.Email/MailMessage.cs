@@ -30,7 +30,7 @@ namespace Aspose.Email
             if (path.EndsWith(".emlx", StringComparison.OrdinalIgnoreCase))
             {
                 start = Array.IndexOf(data, (byte)'\n') + 1;
-                length = Math.Min(int.Parse(Encoding.ASCII.GetString(data, 0, start).Trim()), data.Length - start);
+                length = int.Parse(Encoding.ASCII.GetString(data, 0, start).Trim());
             }
             using (MemoryStream stream = new MemoryStream(data, start, length))
             {

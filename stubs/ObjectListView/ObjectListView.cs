@@ -18,7 +18,7 @@ namespace BrightIdeasSoftware
 
     public class ObjectListView : ListView, ISupportInitialize
     {
-        public enum ColumnSelectBehaviour { None, InlineMenu, Submenu }
+        public enum ColumnSelectBehaviour { None, Submenu }
 
         readonly List<object> objects = new List<object>();
 

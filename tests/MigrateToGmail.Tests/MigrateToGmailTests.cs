@@ -8,8 +8,6 @@ using MimeKit;
 using vMailAppleMailConverter;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace MigrateToGmail.Tests
 {
     /// <summary>
