@@ -150,12 +150,11 @@ namespace MigrateToGmail.Tests
         /// <summary>
         /// Writes an Apple Mail .emlx file: the message's length, the message, a property list.
         /// </summary>
-        string Emlx(string path, string message)
+        void Emlx(string path, string message)
         {
             path = Path.Combine(root, path);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, message.Length + "\n" + message + "<?xml version=\"1.0\"?>\n<plist version=\"1.0\"><dict/></plist>\n");
-            return path;
         }
 
         vMailAppleMailConverter.MigrateToGmail Open(params string[] sources)
