@@ -337,9 +337,9 @@ namespace vMailAppleMailConverter
         /// </summary>
         private void LoadData(object sender, DoWorkEventArgs doWorkEventArgs)
         {
-            // This list is shared across folders and is replaced only when a folder has its own
-            // list. counter is reset to 0 per folder, so a list left over from an earlier folder
-            // is never iterated again.
+            // This list is shared across folders and is replaced when a folder has its own list, or
+            // emptied when its folder cannot be selected. counter is reset to 0 per folder, so a list
+            // left over from an earlier folder is never iterated again.
             List<_applemail_message> MimeFileList = null;
             cancel_process = false;
             //To switch the exit button to cancel while the import is running.
@@ -463,6 +463,13 @@ namespace vMailAppleMailConverter
                                             catch (Exception itemerr)
                                             {
                                                 Console.WriteLine(itemerr.Message);
+                                                // A folder that could not be selected would get its
+                                                // messages in the folder selected before. None are
+                                                // uploaded, and its log row shows them unsaved.
+                                                if (imapclientservices.CurrentFolder == null || imapclientservices.CurrentFolder.Name != CurrentFolder.Name)
+                                                {
+                                                    MimeFileList = new List<_applemail_message>();
+                                                }
                                             }
 
                                             try
@@ -518,7 +525,8 @@ namespace vMailAppleMailConverter
                                                         // the break fires once i reaches 30. i counts only
                                                         // messages that loaded and converted, including ones
                                                         // the class filter below skips. Missing or
-                                                        // unreadable files do not use up the allowance.
+                                                        // unreadable files and failed appends do not use
+                                                        // up the allowance.
                                                         if (SoftwareAs == "Demo")
                                                         {
                                                             if (i > 29)
@@ -623,9 +631,9 @@ namespace vMailAppleMailConverter
                                                                             //To updated saved message into progress bar
                                                                             this.tempLog.saved_message_count = ++i;
                                                                             // saved_message_count counts every converted
-                                                                            // message, whether it was uploaded, skipped by the
-                                                                            // class filter or failed to append. ImportMailItems
-                                                                            // reports no failure back.
+                                                                            // message that was uploaded or skipped by the class
+                                                                            // filter. A failed save or append throws past this
+                                                                            // line, so that message is not counted.
                                                                             if (buttonMigration.InvokeRequired)
                                                                             {
                                                                                 // Invoke waits for the UI thread, so i and message
@@ -783,13 +791,13 @@ namespace vMailAppleMailConverter
                     }
                     catch (Exception ex)
                     {
-
+                        throw;
                     }
                 }
             }
             catch
             {
-
+                throw;
             }
 
         }
@@ -817,12 +825,13 @@ namespace vMailAppleMailConverter
                 }
                 catch (Exception appendErr)
                 {
-
+                    throw;
                 }
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                throw;
             }
         }
         

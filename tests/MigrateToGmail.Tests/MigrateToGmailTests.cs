@@ -99,6 +99,28 @@ namespace MigrateToGmail.Tests
         }
 
         [Fact]
+        public void ImportNowLeavesAFolderThatCannotBeSelectedAndCountsNoRefusedMessage()
+        {
+            Emlx("failed/A.mbox/Messages/1.emlx", Message("a"));
+            Emlx("failed/A.mbox/Messages/2.emlx", Message("too big") + new string('x', 20000));
+            Emlx("failed/B.mbox/Messages/3.emlx", Message("b"));
+            // B is on the server as a folder that holds no messages, so it cannot be selected.
+            using (MailKit.Net.Imap.ImapClient client = Connect())
+            {
+                client.GetFolder(client.PersonalNamespaces[0]).Create("failed", true).Create("B", false);
+            }
+            vMailAppleMailConverter.MigrateToGmail form = Open("failed");
+            form.Show();
+            Import(form);
+
+            Assert.Equal("a", Account("failed")["failed/A"].Single().Subject);
+            ListView log = Find<ListView>(form, "fastObjectListView1");
+            Assert.Equal(new[] { "\\A", "2", "1" }, Row(log, 0));
+            Assert.Equal(new[] { "\\B", "1", "0" }, Row(log, 1));
+            form.Close();
+        }
+
+        [Fact]
         public void CancelStopsTheRunAndALaterImportNowUploads()
         {
             foreach (string folder in new[] { "cancel/A", "cancel/B", "cancel2/C" })
@@ -159,7 +181,10 @@ namespace MigrateToGmail.Tests
 
         vMailAppleMailConverter.MigrateToGmail Open(params string[] sources)
         {
-            return Program.CreateMigrateToGmail("127.0.0.1", 1143, User, "pass", sources.Select(s => Path.Combine(root, s)));
+            vMailAppleMailConverter.MigrateToGmail form = Program.CreateMigrateToGmail("127.0.0.1", 1143, User, "pass", sources.Select(s => Path.Combine(root, s)));
+            // A refused message leaves its .eml file behind, so each test has a folder of its own.
+            form.tempPath = Directory.CreateDirectory(Path.Combine(root, "temp")).FullName;
+            return form;
         }
 
         static T Find<T>(Form form, string name) where T : Control
@@ -201,17 +226,23 @@ namespace MigrateToGmail.Tests
         static Dictionary<string, List<MimeMessage>> Account(string name)
         {
             Dictionary<string, List<MimeMessage>> folders = new Dictionary<string, List<MimeMessage>>();
-            using (MailKit.Net.Imap.ImapClient client = new MailKit.Net.Imap.ImapClient())
+            using (MailKit.Net.Imap.ImapClient client = Connect())
             {
-                client.Connect("127.0.0.1", 1143, MailKit.Security.SecureSocketOptions.None);
-                client.Authenticate(User, "pass");
-                foreach (IMailFolder folder in client.GetFolders(client.PersonalNamespaces[0]).Where(f => f.FullName.StartsWith(name + "/")))
+                foreach (IMailFolder folder in client.GetFolders(client.PersonalNamespaces[0]).Where(f => f.FullName.StartsWith(name + "/") && !f.Attributes.HasFlag(FolderAttributes.NoSelect)))
                 {
                     folder.Open(FolderAccess.ReadOnly);
                     folders[folder.FullName] = Enumerable.Range(0, folder.Count).Select(i => folder.GetMessage(i)).ToList();
                 }
             }
             return folders;
+        }
+
+        static MailKit.Net.Imap.ImapClient Connect()
+        {
+            MailKit.Net.Imap.ImapClient client = new MailKit.Net.Imap.ImapClient();
+            client.Connect("127.0.0.1", 1143, MailKit.Security.SecureSocketOptions.None);
+            client.Authenticate(User, "pass");
+            return client;
         }
     }
 }
