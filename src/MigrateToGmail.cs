@@ -66,7 +66,7 @@ namespace vMailAppleMailConverter
         List<savingLogProgress> MessageLog;
 
         string DestinationStoreName = "";
-        string SourceOSTPath = "";
+        string SourceFilePath = "";
         savingLogProgress tempLog = null;
         #endregion
 
@@ -146,13 +146,13 @@ namespace vMailAppleMailConverter
                                 try
                                 {
                                     
-                                    string sflien = "";
+                                    string mailName = "";
                                     string[] imapFileEmailName = mail.Split('@');
                                     if (imapFileEmailName.Count() > 1)
                                     {
-                                        sflien = imapFileEmailName[0];
+                                        mailName = imapFileEmailName[0];
                                     }
-                                    if (fileName.ToLower() == sflien.ToLower())
+                                    if (fileName.ToLower() == mailName.ToLower())
                                     {
                                         isFound = true;
                                         item.Mailbox = mail;
@@ -364,7 +364,7 @@ namespace vMailAppleMailConverter
                     foreach (sourceFileList sofList in sourceFileListData)
                     {
 
-                        SourceOSTPath = sofList.FilePath;
+                        SourceFilePath = sofList.FilePath;
                         this.FolderList = sofList.FolderList;
                         DestinationStoreName = sofList.FileName;
 
@@ -514,7 +514,7 @@ namespace vMailAppleMailConverter
                                                     }
                                                 }
                                                 ///End
-                                                #region Save Item while letiness here
+                                                #region Save Items
 
                                                 if (counter > 0)
                                                 {
@@ -561,8 +561,7 @@ namespace vMailAppleMailConverter
                                                                                             && File.Exists(sattch._attachment_path)
                                                                                             && File.ReadAllBytes(sattch._attachment_path) != null)
                                                                                         {
-                                                                                            Attachment kk = new Attachment(sattch._attachment_path);
-                                                                                            mailMsg.Attachments.Add(kk);
+                                                                                            mailMsg.Attachments.Add(new Attachment(sattch._attachment_path));
                                                                                         }
                                                                                     }
                                                                                     catch (Exception errr)
@@ -625,7 +624,7 @@ namespace vMailAppleMailConverter
                                                                                 )
                                                                             {
                                                                                 /////To upload all message items into Server
-                                                                                ImportOffice365Server(message.MessageClass, message);
+                                                                                ImportToImapServer(message.MessageClass, message);
                                                                             }
 
                                                                             //To updated saved message into progress bar
@@ -768,7 +767,7 @@ namespace vMailAppleMailConverter
         /// </summary>
         /// <param name="itemType"></param>
         /// <param name="message"></param>
-        private void ImportOffice365Server(string itemType, MapiMessage message)
+        private void ImportToImapServer(string itemType, MapiMessage message)
         {
             try
             {
