@@ -490,8 +490,7 @@ namespace vMailAppleMailConverter
                                                         // The Value set below never exceeds counter, so it
                                                         // stays under Maximum. With 12 messages the bar ends
                                                         // at 12 of 13.
-                                                        this.progressBar1.Maximum = counter + 1; ;
-                                                        this.toolStripStatusL1.Text = "Loading Message";
+                                                        this.progressBar1.Maximum = counter + 1;
                                                         this.toolStripStatusL1.Text = "Loading Message: ( " + folderpath + " )";
                                                         if (tempLog != null)
                                                         {
@@ -503,8 +502,7 @@ namespace vMailAppleMailConverter
                                                 }
                                                 else
                                                 {
-                                                    this.progressBar1.Maximum = counter + 1; ;
-                                                    this.toolStripStatusL1.Text = "Loading Message";
+                                                    this.progressBar1.Maximum = counter + 1;
                                                     this.toolStripStatusL1.Text = "Loading Message: ( " + folderpath + " )";
                                                     if (tempLog != null)
                                                     {
@@ -642,7 +640,7 @@ namespace vMailAppleMailConverter
                                                                                     progressBar1.Value = i;
                                                                                     if (message.Subject != null)
                                                                                     {
-                                                                                        this.toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject.ToString() + " )";
+                                                                                        this.toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject + " )";
                                                                                     }
                                                                                     if (tempLog != null)
                                                                                     {
@@ -654,7 +652,7 @@ namespace vMailAppleMailConverter
                                                                             {
                                                                                 if (message.Subject != null)
                                                                                 {
-                                                                                      this.toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject.ToString() + " )";
+                                                                                      this.toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject + " )";
                                                                                 }
                                                                                 if (tempLog != null)
                                                                                 {
